@@ -109,7 +109,7 @@ public class Quiz4 : MonoBehaviour {
 	void CheckAnswerTrue () {
 		audio.Stop();
 		audio.PlayOneShot(correctSound,1.0f);
-		
+		barUp += processBg.guiTexture.pixelInset.width/6;
 		Rect m_Rect = processBar.guiTexture.pixelInset;
 		m_Rect.width = barUp;
 		processBar.guiTexture.pixelInset = m_Rect;
