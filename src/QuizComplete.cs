@@ -68,7 +68,7 @@ public class QuizComplete : MonoBehaviour {
 		// The rating is written only when it beats the stored one.
 		if(result > r)
 		{
-			PlayerPrefs.SetInt("game"+ Global._topicId.ToString() + Global._gameId.ToString(), result);
+			PlayerPrefs.SetInt("game"+ Global._topicId.ToString() + Global._subTopicId.ToString() + Global._gameId.ToString(), result);
 			Global.SaveData();
 		}
 		// Totals are cleared so the next quiz starts from zero.
