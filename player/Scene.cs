@@ -129,13 +129,14 @@ public static class Scene {
 		quiz.processBar = Picture("processBar", game, 0);
 		quiz.processBG = Picture("processBg", game, 180);
 		quiz.processNumber = Label("processNumber", game);
+		GameObject[] buttons = new GameObject[3];
 		foreach(ButtonQuiz1.buttons b in Enum.GetValues(typeof(ButtonQuiz1.buttons))){
-			ButtonQuiz1 button = Button(b.ToString(), game, typeof(ButtonQuiz1)).GetComponent<ButtonQuiz1>();
-			button.btns = b;
-			button.Quiz1 = game;
+			buttons[(int)b] = Button(b.ToString(), game, typeof(ButtonQuiz1));
+			buttons[(int)b].GetComponent<ButtonQuiz1>().btns = b;
+			buttons[(int)b].GetComponent<ButtonQuiz1>().Quiz1 = game;
 		}
-		quiz.btn_next = Child(game, 8);
-		quiz.btn_back = Child(game, 9);
+		quiz.btn_next = buttons[(int)ButtonQuiz1.buttons.btn_next];
+		quiz.btn_back = buttons[(int)ButtonQuiz1.buttons.btn_back];
 		return game;
 	}
 
