@@ -48,6 +48,7 @@ public class Quiz1 : MonoBehaviour
 	private void SetProcess ()
 	{
 		this.barUp = (0);
+		this.id = this.ids = 0;
 	}
 
 	private void StartGame ()

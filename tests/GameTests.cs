@@ -62,6 +62,11 @@ public class GameTests {
 		Assert.Equal(11, Global._screenId);
 		Assert.Equal("12/12", Text("QuizComplete/labelNumberCorrect"));
 		Assert.Contains("finish", Do("show"));
+		Do("play Quiz1 1 1");
+		Assert.Equal("いぬ", Text("Quiz1/hira"));
+		Assert.Equal("1/12", Text("Quiz1/processNumber"));
+		Assert.Equal(15, Picture("Quiz1/processBar").pixelInset.width);
+		Assert.Contains("is hidden", Do("click Quiz1/btn_back"));
 	}
 
 	[Fact]
