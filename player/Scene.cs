@@ -314,10 +314,8 @@ public static class Scene {
 	}
 
 	static GameObject Button(string name, GameObject parent, params Type[] types){
-		GameObject o = Make(name, parent, typeof(GUITexture));
-		foreach(Type type in types){
-			o.AddComponent(type);
-		}
+		GameObject o = Make(name, parent, types);
+		o.AddComponent<GUITexture>();
 		return o;
 	}
 
