@@ -136,13 +136,13 @@ public class Quiz1 : MonoBehaviour
 		
 
 		
-		// The bar advances only while ids does not exceed id, and stops once it reaches the
-		// background width. Each step adds width/count, e.g. 180 px over 9 nodes is 20 px per
-		// card.
+		// The bar moves only while ids does not exceed id, and stops once it reaches the
+		// background width. It is set from the card's place, width/count per card, e.g. 180 px
+		// over 9 nodes is 60 px on the third card.
 		if (ids <= id) {
 			if (this.barUp < (this.processBG.guiTexture.pixelInset.width)) {
 				this.count = nodes.Count;
-				this.barUp += (this.processBG.guiTexture.pixelInset.width / count);
+				this.barUp = (this.processBG.guiTexture.pixelInset.width / count * (id + 1));
 				this.ProcessDisplay ();
 			}
 		}

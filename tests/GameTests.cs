@@ -56,9 +56,14 @@ public class GameTests {
 		Assert.Equal(30, Picture("Quiz1/processBar").pixelInset.width);
 		Do("click Quiz1/btn_sound");
 		Assert.Contains("pictureaudio/audio/1/dog", Do("show"));
-		for(int i = 0; i < 12; i++){
+		Do("click Quiz1/btn_next");
+		Assert.Equal("2/12", Text("Quiz1/processNumber"));
+		Assert.Equal(30, Picture("Quiz1/processBar").pixelInset.width);
+		for(int i = 0; i < 10; i++){
 			Do("click Quiz1/btn_next");
 		}
+		Assert.Equal("12/12", Text("Quiz1/processNumber"));
+		Do("click Quiz1/btn_next");
 		Assert.Equal(11, Global._screenId);
 		Assert.Equal("12/12", Text("QuizComplete/labelNumberCorrect"));
 		Assert.Contains("finish", Do("show"));
