@@ -282,6 +282,7 @@ public class Quiz2 : MonoBehaviour
 			Debug.Log ("True");
 			this.audio.Stop ();
 			this.audio.PlayOneShot (this.correct);
+			this.quizOn = false;
 			// id stops at number - 1, the last question. The 0.25 s wait before reloading lets the
 			// correct clip start first.
 			if (id < number - 1) {
@@ -310,6 +311,7 @@ public class Quiz2 : MonoBehaviour
 				Hp--;
 				this.ProcessDisplay ();
 			} else {
+				this.quizOn = false;
 				Global._totalQuiz = count - 1;
 				
 				Global._correct = id - 1;

@@ -268,6 +268,7 @@ public class Quiz3 : MonoBehaviour
 			Debug.Log ("True");
 			this.audio.Stop ();
 			this.audio.PlayOneShot (this.correct);
+			this.quizOn = false;
 			// Advances until id reaches number - 1, reloading after 0.25 s so the correct clip
 			// plays first.
 			if (id < number - 1) {
@@ -294,6 +295,7 @@ public class Quiz3 : MonoBehaviour
 				Hp--;
 				this.ProcessDisplay ();
 			} else {
+				this.quizOn = false;
 				Global._totalQuiz = count - 1;
 				
 				Global._correct = id - 1;

@@ -236,6 +236,7 @@ public class Quiz5 : MonoBehaviour {
 			Debug.Log("True");
 			audio.Stop();
 			audio.PlayOneShot(correct);
+			quizOn = false;
 			// The last id that can be played is number-1, and reaching it ends the game.
 			if(id < number-1){
 				id++;
@@ -259,6 +260,7 @@ public class Quiz5 : MonoBehaviour {
 				Hp -= 1;
 				ProcessDisplay();
 			}else{
+				quizOn = false;
 				Global._totalQuiz = count-1;
 				// Losing the last life means the current id was not answered, so one is
 				// subtracted.

@@ -94,8 +94,7 @@ public class Topic : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Same thresholds as Start except unit 18 needs 200 stars here, so the value seen depends on
-	/// which method ran last.
+	/// Same thresholds as Start, then the tile's name, icon and lock.
 	/// </summary>
 	void SetupDisplayTopic(){
 		switch (topicId){
@@ -133,7 +132,7 @@ public class Topic : MonoBehaviour {
 			break;
 			case 17: numberStarUnlock = 160;
 			break;
-			case 18: numberStarUnlock = 200;
+			case 18: numberStarUnlock = 170;
 			break;
 					
 		}

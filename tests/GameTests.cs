@@ -153,6 +153,31 @@ public class GameTests {
 		Assert.Equal("I", Text("Quiz6/word"));
 	}
 
+	/// <summary>
+	/// A second tap before the next question has loaded, or a tap after the last heart, counts
+	/// nothing.
+	/// </summary>
+	[Theory]
+	[InlineData("Quiz2")]
+	[InlineData("Quiz3")]
+	[InlineData("Quiz5")]
+	public void TapsWhileTheNextQuestionLoadsOrAfterTheEndCountNothing(string game){
+		Start();
+		Do("play " + game + " 1 1");
+		GameObject right = Player.Find(game + "/answer" + Right(game) + "/button");
+		Host.Click(right);
+		Host.Click(right);
+		Do("show");
+		Assert.Equal("2/5", Text(game + "/processNumber"));
+		for(int i = 0; i < 3; i++){
+			Answer(game, false);
+		}
+		Assert.Equal(11, Global._screenId);
+		Answer(game, true);
+		Assert.Equal("2/5", Text(game + "/processNumber"));
+		Assert.Equal("1/5", Text("QuizComplete/labelNumberCorrect"));
+	}
+
 	[Fact]
 	public void TheLastHeartEndsAGameWithTheScoreSoFar(){
 		Start();
