@@ -47,7 +47,7 @@ public class Quiz1 : MonoBehaviour
 
 	private void SetProcess ()
 	{
-		this.barUp = (0);
+		this.barUp = 0;
 		this.id = this.ids = 0;
 	}
 

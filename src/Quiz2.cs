@@ -75,7 +75,7 @@ public class Quiz2 : MonoBehaviour
 
 	private void SetProcess ()
 	{
-		this.barUp = (0);
+		this.barUp = 0;
 
 		// Starts at the second node with three lives.
 		id = 1;
@@ -259,7 +259,7 @@ public class Quiz2 : MonoBehaviour
 			UnityEngine.Random.Range (0, this.quizTotal) %
 				this.quizTotal;
 		
-		var data = (QuizData)this.quizList [this.quizIndex];
+		var data = this.quizList [this.quizIndex];
 
 		this.answers [0].guiText.text = this.QuizMakeString (data.answer1);
 		this.answers [1].guiText.text = this.QuizMakeString (data.answer2);
@@ -276,7 +276,7 @@ public class Quiz2 : MonoBehaviour
 		}
 
 
-		var data = (QuizData)this.quizList [this.quizIndex];
+		var data = this.quizList [this.quizIndex];
 
 		if (data.correct == no) {
 			Debug.Log ("True");

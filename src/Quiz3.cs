@@ -247,7 +247,7 @@ public class Quiz3 : MonoBehaviour
 			UnityEngine.Random.Range (0, this.quizTotal) %
 				this.quizTotal;
 		
-		var data = (QuizData)this.quizList [this.quizIndex];
+		var data = this.quizList [this.quizIndex];
 
 		this.answers [0].guiText.text = this.QuizMakeString (data.answer1);
 		this.answers [1].guiText.text = this.QuizMakeString (data.answer2);
@@ -262,7 +262,7 @@ public class Quiz3 : MonoBehaviour
 		}
 
 
-		var data = (QuizData)this.quizList [this.quizIndex];
+		var data = this.quizList [this.quizIndex];
 
 		if (data.correct == no) {
 			Debug.Log ("True");

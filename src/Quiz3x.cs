@@ -36,7 +36,7 @@ public class Quiz3x : MonoBehaviour {
 
 	void StartGame () {
 		id = 0;
-		quizComplete = (GameObject) GameObject.FindGameObjectWithTag("QuizComplete");
+		quizComplete = GameObject.FindGameObjectWithTag("QuizComplete");
 		barUp = 0;
 		unused = new List<int>();
 

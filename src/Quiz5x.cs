@@ -33,7 +33,7 @@ public class Quiz5x : MonoBehaviour {
 
 	void StartGame () {
 		id = 0;
-		quizComplete = (GameObject) GameObject.FindGameObjectWithTag("QuizComplete");
+		quizComplete = GameObject.FindGameObjectWithTag("QuizComplete");
 		barUp = 0;
 		unused = new List<int>();
 
@@ -44,7 +44,7 @@ public class Quiz5x : MonoBehaviour {
 		XmlNodeList xmlList = xmlDoc.DocumentElement.ChildNodes;
 
 		en = new List<string>();
-		vn = new List<string>();;
+		vn = new List<string>();
 		path = new List<string>();
 		int i = 0;
 		foreach(XmlNode node in xmlList)
