@@ -126,10 +126,8 @@ public class Quiz1 : MonoBehaviour
 				} else {
 					vie.guiText.text = words [5].ToString ();
 				}
-				var imgName = (Texture2D)Resources.Load ("pictureaudio/picture/200/" + Global._topicId + "/" + tenFile, typeof(Texture2D));
-				image.guiTexture.texture = imgName;
-				AudioClip sound = (AudioClip)Resources.Load ("pictureaudio/audio/" + Global._topicId + "/" + tenFile, typeof(AudioClip));
-				this.sound = sound;
+				image.guiTexture.texture = (Texture2D)Resources.Load ("pictureaudio/picture/200/" + Global._topicId + "/" + tenFile, typeof(Texture2D));
+				this.sound = (AudioClip)Resources.Load ("pictureaudio/audio/" + Global._topicId + "/" + tenFile, typeof(AudioClip));
 				
 			}
 		}

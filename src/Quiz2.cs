@@ -156,7 +156,6 @@ public class Quiz2 : MonoBehaviour
 		
 		
 		var EngEn = words1 [1].ToString ();
-		var indexword1 = words1.IndexOf (EngEn);
 		
 		List<int> indexRef = new List<int> ();
 		Hashtable list = new Hashtable ();
@@ -189,30 +188,22 @@ public class Quiz2 : MonoBehaviour
 		// Each slot's meaning and picture use the same indexRef entry, which keeps the text and
 		// the image paired.
 		quizData.answer1 = "" + list [indexRef [0]];
-		string tenFile11 = "" + listFile [indexRef [0]];
-		this.tenFile1 = tenFile11;
+		this.tenFile1 = "" + listFile [indexRef [0]];
 		// Resources.Load returns null for a missing file, which leaves this slot without a
 		// picture.
-		Texture2D image1 = (Texture2D)Resources.Load (Global._topicId + "/" + Global._topicId + "." + Global._subTopicId + "/200/" + tenFile11, typeof(Texture2D));
-		this.image1.guiTexture.texture = image1;
+		this.image1.guiTexture.texture = (Texture2D)Resources.Load (Global._topicId + "/" + Global._topicId + "." + Global._subTopicId + "/200/" + this.tenFile1, typeof(Texture2D));
 
 		quizData.answer2 = "" + list [indexRef [1]];
-		string tenFile22 = "" + listFile [indexRef [1]];
-		this.tenFile2 = tenFile22;
-		Texture2D image2 = (Texture2D)Resources.Load (Global._topicId + "/" + Global._topicId + "." + Global._subTopicId + "/200/" + tenFile22, typeof(Texture2D));
-		this.image2.guiTexture.texture = image2;
+		this.tenFile2 = "" + listFile [indexRef [1]];
+		this.image2.guiTexture.texture = (Texture2D)Resources.Load (Global._topicId + "/" + Global._topicId + "." + Global._subTopicId + "/200/" + this.tenFile2, typeof(Texture2D));
 
 		quizData.answer3 = "" + list [indexRef [2]];
-		string tenFile33 = "" + listFile [indexRef [2]];
-		this.tenFile3 = tenFile33;
-		Texture2D image3 = (Texture2D)Resources.Load (Global._topicId + "/" + Global._topicId + "." + Global._subTopicId + "/200/" + tenFile33, typeof(Texture2D));
-		this.image3.guiTexture.texture = image3;
+		this.tenFile3 = "" + listFile [indexRef [2]];
+		this.image3.guiTexture.texture = (Texture2D)Resources.Load (Global._topicId + "/" + Global._topicId + "." + Global._subTopicId + "/200/" + this.tenFile3, typeof(Texture2D));
 
 		quizData.answer4 = "" + list [indexRef [3]];
-		string tenFile44 = "" + listFile [indexRef [3]];
-		this.tenFile4 = tenFile44;
-		Texture2D image4 = (Texture2D)Resources.Load (Global._topicId + "/" + Global._topicId + "." + Global._subTopicId + "/200/" + tenFile44, typeof(Texture2D));
-		this.image4.guiTexture.texture = image4;
+		this.tenFile4 = "" + listFile [indexRef [3]];
+		this.image4.guiTexture.texture = (Texture2D)Resources.Load (Global._topicId + "/" + Global._topicId + "." + Global._subTopicId + "/200/" + this.tenFile4, typeof(Texture2D));
 
 		quizData.question = EngEn + "";
 

@@ -156,7 +156,6 @@ public class Quiz3 : MonoBehaviour
 		
 		
 		var EngEn = words1 [1].ToString ();
-		var indexword1 = words1.IndexOf (EngEn);
 		
 		List<int> indexRef = new List<int> ();
 		Hashtable list = new Hashtable ();

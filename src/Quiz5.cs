@@ -150,7 +150,6 @@ public class Quiz5 : MonoBehaviour {
 		// id that gets played.
 		string qId = arr[0].ToString();
 		string qQuestion = arr[1].ToString();
-		int correctNum = arr.IndexOf(qQuestion);
 		List<int> numAnw = new List<int> ();
 		Hashtable hashAnw = new Hashtable();
 
@@ -182,8 +181,7 @@ public class Quiz5 : MonoBehaviour {
 
 		quizList.Add(quizData);	
 		
-		AudioClip temp = (AudioClip) Resources.Load (Global._topicId + "/"+ Global._topicId + "." + Global._subTopicId + "/audio/" + tenFile, typeof(AudioClip));
-		sound = temp;
+		sound = (AudioClip) Resources.Load (Global._topicId + "/"+ Global._topicId + "." + Global._subTopicId + "/audio/" + tenFile, typeof(AudioClip));
 		audio.Stop();
 		audio.PlayOneShot(sound);
 

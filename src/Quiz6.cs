@@ -106,8 +106,7 @@ public class Quiz6 : MonoBehaviour {
 					label_vie.guiText.text = names[3].ToString();
 				}
 				
-				Texture2D img = (Texture2D)Resources.Load("pictureaudio/picture/200/"+Global._topicId+"/"+tenFile, typeof(Texture2D));
-				image.guiTexture.texture= img;
+				image.guiTexture.texture = (Texture2D)Resources.Load("pictureaudio/picture/200/"+Global._topicId+"/"+tenFile, typeof(Texture2D));
 				
 			}
 		}

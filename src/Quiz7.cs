@@ -89,8 +89,7 @@ public class Quiz7 : MonoBehaviour {
 				tenFile = names[1].ToString();
 				answer = names[0].ToString();
 				
-				AudioClip aud = (AudioClip)Resources.Load("pictureaudio/"+Global._topicId+"/audio/"+tenFile, typeof(AudioClip));
-				sound = aud;
+				sound = (AudioClip)Resources.Load("pictureaudio/"+Global._topicId+"/audio/"+tenFile, typeof(AudioClip));
 				// Stops the previous clip so clips from consecutive words never overlap.
 				audio.Stop();
 				audio.PlayOneShot(sound);
