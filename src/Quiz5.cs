@@ -118,47 +118,47 @@ public class Quiz5 : MonoBehaviour {
 	/// </summary>
 	void ProcessData (XmlNodeList nodes) {
 		quizList = new List<QuizData>();
-		List<string> arr = new List<string> ();
-		List<string> arrHi = new List<string> ();
-		List<string> arrHu = new List<string> ();
-		List<string> arrKa = new List<string> ();
+		List<string> words1 = new List<string> ();
+		List<string> words2 = new List<string> ();
+		List<string> words3 = new List<string> ();
+		List<string> words4 = new List<string> ();
 
 		QuizData quizData = new QuizData();
 		
 		foreach(XmlNode node in nodes){
 			if(node.Attributes["id"].Value == id.ToString()){
-				arr.Add(node.Attributes["id"].Value);
-				arr.Add(node.Attributes["TiengAnh"].Value);
-				arr.Add(node.Attributes["TiengViet"].Value);
-				arr.Add(node.Attributes["TenFile"].Value);
+				words1.Add(node.Attributes["id"].Value);
+				words1.Add(node.Attributes["TiengAnh"].Value);
+				words1.Add(node.Attributes["TiengViet"].Value);
+				words1.Add(node.Attributes["TenFile"].Value);
 			}
 			if(node.Attributes["id"].Value == ((id+1)%nodes.Count).ToString()){
-				arrHi.Add(node.Attributes["TiengAnh"].Value);
-				arrHi.Add(node.Attributes["TenFile"].Value);
+				words2.Add(node.Attributes["TiengAnh"].Value);
+				words2.Add(node.Attributes["TenFile"].Value);
 			}
 			if(node.Attributes["id"].Value == ((id+2)%nodes.Count).ToString()){
-				arrHu.Add(node.Attributes["TiengAnh"].Value);
-				arrHu.Add(node.Attributes["TenFile"].Value);
+				words3.Add(node.Attributes["TiengAnh"].Value);
+				words3.Add(node.Attributes["TenFile"].Value);
 			}
 			if(node.Attributes["id"].Value == ((id+3)%nodes.Count).ToString()){
-				arrKa.Add(node.Attributes["TiengAnh"].Value);
-				arrKa.Add(node.Attributes["TenFile"].Value);
+				words4.Add(node.Attributes["TiengAnh"].Value);
+				words4.Add(node.Attributes["TenFile"].Value);
 			}
 		}
 
-		// arr is filled only by the node whose id matches, so the XML must hold a node for every
+		// words1 is filled only by the node whose id matches, so the XML must hold a node for every
 		// id that gets played.
-		string qId = arr[0].ToString();
-		string qQuestion = arr[1].ToString();
+		string qId = words1[0].ToString();
+		string qQuestion = words1[1].ToString();
 		List<int> numAnw = new List<int> ();
 		Hashtable hashAnw = new Hashtable();
 
 		// Slot 0 always holds the right answer, so after the shuffle its new position is the
 		// correct index.
-		hashAnw[0] = arr[1];
-		hashAnw[1] = arrHi[0];
-		hashAnw[2] = arrHu[0];
-		hashAnw[3] = arrKa[0];
+		hashAnw[0] = words1[1];
+		hashAnw[1] = words2[0];
+		hashAnw[2] = words3[0];
+		hashAnw[3] = words4[0];
 
 		for (int i = 0; i < 4; i++) {
 			numAnw.Add(i);
@@ -176,7 +176,7 @@ public class Quiz5 : MonoBehaviour {
 		quizData.answer4 = string.Empty + hashAnw[numAnw[3]];
 
 		quizData.question = qQuestion + string.Empty;
-		tenFile = arr[3].ToString();
+		tenFile = words1[3].ToString();
 		quizData.id = int.Parse(qId);
 
 		quizList.Add(quizData);	
